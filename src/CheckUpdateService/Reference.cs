@@ -5,6 +5,22 @@ namespace Elnerex.CheckUpdate.Client.CheckUpdateService {
 
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    internal class HelloWorldRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="HelloWorld", Namespace="http://Elnerex.org/", Order=0)]
+        public Elnerex.CheckUpdate.Client.CheckUpdateService.HelloWorldRequestBody Body;
+        
+        public HelloWorldRequest() {
+        }
+        
+        public HelloWorldRequest(Elnerex.CheckUpdate.Client.CheckUpdateService.HelloWorldRequestBody Body) {
+            this.Body = Body;
+        }
+    }
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute()]
     internal class HelloWorldRequestBody {
         
@@ -25,6 +41,22 @@ namespace Elnerex.CheckUpdate.Client.CheckUpdateService {
         
         public HelloWorldResponse(Elnerex.CheckUpdate.Client.CheckUpdateService.HelloWorldResponseBody Body) {
             this.Body = Body;
+        }
+    }
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://Elnerex.org/")]
+    internal class HelloWorldResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public string HelloWorldResult;
+        
+        public HelloWorldResponseBody() {
+        }
+        
+        public HelloWorldResponseBody(string HelloWorldResult) {
+            this.HelloWorldResult = HelloWorldResult;
         }
     }
 
@@ -117,6 +149,34 @@ namespace Elnerex.CheckUpdate.Client.CheckUpdateService {
         
         public IsProductUpdateAvailableRequest(Elnerex.CheckUpdate.Client.CheckUpdateService.IsProductUpdateAvailableRequestBody Body) {
             this.Body = Body;
+        }
+    }
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://Elnerex.org/")]
+    internal class IsProductUpdateAvailableRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public byte[] clientResponse;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public string originalMessage;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public string productID;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
+        public string userID;
+        
+        public IsProductUpdateAvailableRequestBody() {
+        }
+        
+        public IsProductUpdateAvailableRequestBody(byte[] clientResponse, string originalMessage, string productID, string userID) {
+            this.clientResponse = clientResponse;
+            this.originalMessage = originalMessage;
+            this.productID = productID;
+            this.userID = userID;
         }
     }
 
