@@ -71,10 +71,28 @@ static void read_message(const char *originalMessage, unsigned char *message)
     memcpy(message, originalMessage, len);
 }
 
+/* Seals or unseals the message: XOR with a keystream drawn from the client challenge's nonce. */
+static void seal(const unsigned char *nonce, const unsigned char *in, unsigned char *out)
+{
+    unsigned char keystream[MESSAGE_LEN];
+    int i;
+
+    keyed_hash('E', nonce, CHALLENGE_NONCE_LEN, NULL, 0, keystream, MESSAGE_LEN);
+    for (i = 0; i < MESSAGE_LEN; i++)
+        out[i] = in[i] ^ keystream[i];
+}
+
+/* Writes the ticket of a server challenge, binding its nonce to the message. */
+static void write_ticket(const unsigned char *message, unsigned char *serverChallenge)
+{
+    keyed_hash('C', message, MESSAGE_LEN, serverChallenge, SERVER_NONCE_LEN,
+               serverChallenge + SERVER_NONCE_LEN, SERVER_CHALLENGE_LEN - SERVER_NONCE_LEN);
+}
+
 void GetClientChallengeMessage(char *originalMessage, unsigned char *clientChallenge)
 {
     static const char hex[] = "0123456789ABCDEF";
-    unsigned char fresh[MESSAGE_LEN / 2], keystream[MESSAGE_LEN];
+    unsigned char fresh[MESSAGE_LEN / 2];
     unsigned char *nonce = clientChallenge, *sealed = nonce + CHALLENGE_NONCE_LEN;
     int i;
 
@@ -84,9 +102,7 @@ void GetClientChallengeMessage(char *originalMessage, unsigned char *clientChall
     originalMessage[MESSAGE_LEN] = '\0';
 
     random_bytes(nonce, CHALLENGE_NONCE_LEN);
-    keyed_hash('E', nonce, CHALLENGE_NONCE_LEN, NULL, 0, keystream, MESSAGE_LEN);
-    for (i = 0; i < MESSAGE_LEN; i++)
-        sealed[i] = (unsigned char)originalMessage[i] ^ keystream[i];
+    seal(nonce, (const unsigned char *)originalMessage, sealed);
     keyed_hash('M', clientChallenge, CHALLENGE_NONCE_LEN + MESSAGE_LEN, NULL, 0,
                sealed + MESSAGE_LEN, TAG_LEN);
 }
@@ -94,9 +110,8 @@ void GetClientChallengeMessage(char *originalMessage, unsigned char *clientChall
 int ServerProcessClientRequestStateLess(const unsigned char *clientChallenge, unsigned char *serverResponse,
                                         unsigned char *serverChallenge, char *originalMessage)
 {
-    unsigned char tag[TAG_LEN], keystream[MESSAGE_LEN], message[MESSAGE_LEN];
+    unsigned char tag[TAG_LEN], message[MESSAGE_LEN];
     const unsigned char *sealed = clientChallenge + CHALLENGE_NONCE_LEN;
-    int i;
 
     memset(serverResponse, 0, SERVER_RESPONSE_LEN);
     memset(serverChallenge, 0, SERVER_CHALLENGE_LEN);
@@ -105,30 +120,28 @@ int ServerProcessClientRequestStateLess(const unsigned char *clientChallenge, un
     if (!equal(tag, sealed + MESSAGE_LEN, TAG_LEN))
         return 0;
 
-    keyed_hash('E', clientChallenge, CHALLENGE_NONCE_LEN, NULL, 0, keystream, MESSAGE_LEN);
-    for (i = 0; i < MESSAGE_LEN; i++)
-        message[i] = sealed[i] ^ keystream[i];
+    seal(clientChallenge, sealed, message);
     memcpy(originalMessage, message, MESSAGE_LEN);
     originalMessage[MESSAGE_LEN] = '\0';
 
     keyed_hash('R', message, MESSAGE_LEN, NULL, 0, serverResponse, SERVER_RESPONSE_LEN);
     random_bytes(serverChallenge, SERVER_NONCE_LEN);
-    keyed_hash('C', message, MESSAGE_LEN, serverChallenge, SERVER_NONCE_LEN,
-               serverChallenge + SERVER_NONCE_LEN, SERVER_CHALLENGE_LEN - SERVER_NONCE_LEN);
+    write_ticket(message, serverChallenge);
     return 1;
 }
 
 int ClientProcessServerResponseStateLess(const char *originalMessage, const unsigned char *serverResponse,
                                          const unsigned char *serverChallenge, unsigned char *clientResponse)
 {
-    unsigned char message[MESSAGE_LEN], expected[SERVER_CHALLENGE_LEN - SERVER_NONCE_LEN];
+    unsigned char message[MESSAGE_LEN], expected[SERVER_CHALLENGE_LEN];
 
     read_message(originalMessage, message);
     keyed_hash('R', message, MESSAGE_LEN, NULL, 0, expected, SERVER_RESPONSE_LEN);
     if (!equal(expected, serverResponse, SERVER_RESPONSE_LEN))
         return 0;
-    keyed_hash('C', message, MESSAGE_LEN, serverChallenge, SERVER_NONCE_LEN, expected, sizeof expected);
-    if (!equal(expected, serverChallenge + SERVER_NONCE_LEN, sizeof expected))
+    memcpy(expected, serverChallenge, SERVER_NONCE_LEN);
+    write_ticket(message, expected);
+    if (!equal(expected, serverChallenge, SERVER_CHALLENGE_LEN))
         return 0;
 
     memcpy(clientResponse, serverChallenge, SERVER_NONCE_LEN);
@@ -144,8 +157,7 @@ int AuthenticateClientStateLess(const char *originalMessage, const unsigned char
     read_message(originalMessage, message);
     /* The ticket that this library issued for this message and nonce, rebuilt statelessly. */
     memcpy(serverChallenge, clientResponse, SERVER_NONCE_LEN);
-    keyed_hash('C', message, MESSAGE_LEN, serverChallenge, SERVER_NONCE_LEN,
-               serverChallenge + SERVER_NONCE_LEN, SERVER_CHALLENGE_LEN - SERVER_NONCE_LEN);
+    write_ticket(message, serverChallenge);
     keyed_hash('A', message, MESSAGE_LEN, serverChallenge, SERVER_CHALLENGE_LEN, proof, PROOF_LEN);
     return equal(proof, clientResponse + SERVER_NONCE_LEN, PROOF_LEN);
 }
