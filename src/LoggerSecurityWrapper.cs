@@ -16,7 +16,8 @@ namespace Elnerex.CheckUpdate.Client
         [DllImport("LoggerSecurity.dll",
                    CharSet = CharSet.Unicode, EntryPoint = "?ServerProcessClientRequestStateLess@CmjHandShake@@SA_NPAE00@Z",
                    CallingConvention = CallingConvention.Cdecl, ExactSpelling = true)]
-        public static extern void ServerProcessClientRequestStateLess([MarshalAs(UnmanagedType.LPArray,
+        [return: MarshalAs(UnmanagedType.I1)]
+        public static extern bool ServerProcessClientRequestStateLess([MarshalAs(UnmanagedType.LPArray,
                                                                         SizeConst=88)]byte[] clientChallenge,
                                                                         byte[] obfclientChallResponse,
                                                                       [MarshalAs(UnmanagedType.LPArray,
@@ -31,7 +32,8 @@ namespace Elnerex.CheckUpdate.Client
         [DllImport("LoggerSecurity.dll",
                    CharSet = CharSet.Unicode, EntryPoint = "?ServerProcessClientRequest@CmjHandShake@@SA_NPAE0AAPAE0@Z",
                    CallingConvention = CallingConvention.Cdecl, ExactSpelling = true)]
-        public static extern void ServerProcessClientRequest([MarshalAs(UnmanagedType.LPArray,
+        [return: MarshalAs(UnmanagedType.I1)]
+        public static extern bool ServerProcessClientRequest([MarshalAs(UnmanagedType.LPArray,
                                                                         SizeConst=88)]byte[] clientChallenge,
                                                                          byte[] obfclientChallResponse, ref byte[] serverChallenge,
                                                              [MarshalAs(UnmanagedType.LPStr)]
@@ -44,6 +46,7 @@ namespace Elnerex.CheckUpdate.Client
         [DllImport("LoggerSecurity.dll",
                    CharSet = CharSet.Unicode, EntryPoint = "?AuthenticateClient@CmjHandShake@@SA_NPAE0@Z",
                    CallingConvention = CallingConvention.Cdecl, ExactSpelling = true)]
+        [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool AuthenticateClient([MarshalAs(UnmanagedType.LPStr)]
                                                                         StringBuilder orignalMessage,
                                                                         [MarshalAs(UnmanagedType.LPArray,
@@ -55,6 +58,7 @@ namespace Elnerex.CheckUpdate.Client
         [DllImport("LoggerSecurity.dll",
                    CharSet = CharSet.Unicode, EntryPoint = "?AuthenticateClientStateLess@CmjHandShake@@SA_NPAE0@Z",
                    CallingConvention = CallingConvention.Cdecl, ExactSpelling = true)]
+        [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool AuthenticateClientStateLess([MarshalAs(UnmanagedType.LPStr)]
                                                                         StringBuilder orignalMessage,
                                                                         [MarshalAs(UnmanagedType.LPArray,
@@ -76,6 +80,7 @@ namespace Elnerex.CheckUpdate.Client
         [DllImport("LoggerSecurity.dll",
                    CharSet = CharSet.Unicode, EntryPoint = "?ClientProcessServerResponse@CmjHandShake@@SA_NPAE000@Z",
                    CallingConvention = CallingConvention.Cdecl, ExactSpelling = true)]
+        [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool ClientProcessServerResponse([MarshalAs(UnmanagedType.LPStr)]
                                                                         StringBuilder orignalMessage,
                                         [MarshalAs(UnmanagedType.LPArray,
@@ -92,6 +97,7 @@ namespace Elnerex.CheckUpdate.Client
         [DllImport("LoggerSecurity.dll",
                    CharSet = CharSet.Unicode, EntryPoint = "?ClientProcessServerResponseStateLess@CmjHandShake@@SA_NPAE000@Z",
                    CallingConvention = CallingConvention.Cdecl, ExactSpelling = true)]
+        [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool ClientProcessServerResponseStateLess([MarshalAs(UnmanagedType.LPStr)]
                                                                         StringBuilder orignalMessage,
                                         [MarshalAs(UnmanagedType.LPArray,

@@ -10,6 +10,7 @@
  * nonce (72) | ticket (88) bound to the message; client response 104 bytes = that nonce (72) |
  * proof (32) over the message and the whole server challenge.
  */
+#include <stdbool.h>
 #include <stdint.h>
 #include <stdio.h>
 #include <string.h>
@@ -107,8 +108,8 @@ void GetClientChallengeMessage(char *originalMessage, unsigned char *clientChall
                sealed + MESSAGE_LEN, TAG_LEN);
 }
 
-int ServerProcessClientRequestStateLess(const unsigned char *clientChallenge, unsigned char *serverResponse,
-                                        unsigned char *serverChallenge, char *originalMessage)
+bool ServerProcessClientRequestStateLess(const unsigned char *clientChallenge, unsigned char *serverResponse,
+                                         unsigned char *serverChallenge, char *originalMessage)
 {
     unsigned char tag[TAG_LEN], message[MESSAGE_LEN];
     const unsigned char *sealed = clientChallenge + CHALLENGE_NONCE_LEN;
@@ -130,8 +131,8 @@ int ServerProcessClientRequestStateLess(const unsigned char *clientChallenge, un
     return 1;
 }
 
-int ClientProcessServerResponseStateLess(const char *originalMessage, const unsigned char *serverResponse,
-                                         const unsigned char *serverChallenge, unsigned char *clientResponse)
+bool ClientProcessServerResponseStateLess(const char *originalMessage, const unsigned char *serverResponse,
+                                          const unsigned char *serverChallenge, unsigned char *clientResponse)
 {
     unsigned char message[MESSAGE_LEN], expected[SERVER_CHALLENGE_LEN];
 
@@ -150,7 +151,7 @@ int ClientProcessServerResponseStateLess(const char *originalMessage, const unsi
     return 1;
 }
 
-int AuthenticateClientStateLess(const char *originalMessage, const unsigned char *clientResponse)
+bool AuthenticateClientStateLess(const char *originalMessage, const unsigned char *clientResponse)
 {
     unsigned char message[MESSAGE_LEN], serverChallenge[SERVER_CHALLENGE_LEN], proof[PROOF_LEN];
 
