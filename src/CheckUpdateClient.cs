@@ -67,6 +67,7 @@ namespace Elnerex.CheckUpdate.Client
             // challenge, 104 for the client response, 160 for the server challenge, and 39 for the
             // server response and original message.
             bool boolMatch = false;
+            CheckUpdateServiceSoapClient CheckUpdateService = null;
 
             try
             {
@@ -99,7 +100,7 @@ namespace Elnerex.CheckUpdate.Client
                 EndpointAddress endpointAddress = new EndpointAddress(URL);
 
                 // CheckUpdate service client created
-                CheckUpdateServiceSoapClient CheckUpdateService =
+                CheckUpdateService =
                     new CheckUpdateServiceSoapClient(binding, endpointAddress);
                 #endregion
 
@@ -142,6 +143,13 @@ namespace Elnerex.CheckUpdate.Client
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                // Each call opens its own service client: release its channel on every path.
+                // Abort, unlike Close, does not throw on a faulted channel.
+                if (CheckUpdateService != null)
+                    CheckUpdateService.Abort();
             }
 
             return outValue;
