@@ -66,7 +66,6 @@ namespace Elnerex.CheckUpdate.Client
             // Buffer sizes must match the native handshake's fixed sizes: 88 for the client
             // challenge, 104 for the client response, 160 for the server challenge, and 39 for the
             // server response and original message.
-            bool boolMatch = false;
             CheckUpdateServiceSoapClient CheckUpdateService = null;
 
             try
@@ -134,12 +133,10 @@ namespace Elnerex.CheckUpdate.Client
 
                 // The service gets the original message and the client response from the same
                 // handshake, so both must come from one GetClientChallengeMessage call.
-                boolMatch = CheckUpdateService.IsProductUpdateAvailable(
-                                    obfClientChallengeResponse, obfOriginalMessageStringBuilder.ToString(), productGUID, userGUID);
-
                 // The result is only assigned after every handshake step succeeds, so any early
                 // exit or exception leaves it false.
-                outValue = boolMatch;
+                outValue = CheckUpdateService.IsProductUpdateAvailable(
+                                    obfClientChallengeResponse, obfOriginalMessageStringBuilder.ToString(), productGUID, userGUID);
             }
             catch (Exception)
             {
